@@ -51,7 +51,6 @@ namespace PregnancyStatus
                 }
             }
             return __result;
-            
         }
     }
 }
